@@ -20,7 +20,9 @@ public class DamageTracker : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-
+        secondInitialSetup();
+        //samples every 5 seconds
+        Invoke("AddToOutput2", 5f);
     }
 
     /// <summary>

@@ -32,9 +32,7 @@ public class Ocean : MonoBehaviour {
 		for(int i = 0; i < waveSections.Length; i++){
 			float localRaiseAmount =  raiseAmount;
 			if(i > 0){
-				// Integer division: i is 1 gives raiseAmount / 0, which is infinity for floats; i
-				// is 4 gives raiseAmount / 2.
-				localRaiseAmount = raiseAmount / (i/2);
+				localRaiseAmount = raiseAmount / (i/2f);
 			}
 			if(grow){
 				if(i % 2 == 0){
