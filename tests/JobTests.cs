@@ -75,7 +75,7 @@ public class JobTests : GameTest
     {
         StartAfterIntro();
         DynamicSpawner spawner = On<DynamicSpawner>();
-        Wait(8);
+        Wait(6);
         GameObject[] aliens = Tagged("Alien");
         Assert.True(aliens.Length >= 3);
         foreach (GameObject alien in aliens)
@@ -89,7 +89,7 @@ public class JobTests : GameTest
 
         float amount = spawner.amountToSpawn;
         DangerZoneMeasurement zone = Find("DangerZone").GetComponent<DangerZoneMeasurement>();
-        for (int i = 0; i < 160; i++)
+        for (int i = 0; i < 310; i++)
         {
             zone.alienKilledAtPos(9);
             Engine.Frame();
