@@ -253,11 +253,10 @@ public static class MainScene
         return body;
     }
 
-    static GameObject Turret(string name, out AngleTracking angleTracking)
+    static GameObject Turret(string name)
     {
         GameObject prefab = Prefab(name, "Turret");
-        angleTracking = prefab.AddComponent<AngleTracking>();
-        angleTracking.objectToChangeAngle = Make(name + "Barrel", 0, 0, prefab.transform);
+        prefab.AddComponent<AngleTracking>().objectToChangeAngle = Make(name + "Barrel", 0, 0, prefab.transform);
         return prefab;
     }
 
@@ -276,7 +275,7 @@ public static class MainScene
 
     static GameObject TrackingGunPrefab()
     {
-        GameObject prefab = Turret("TrackingGun", out AngleTracking angleTracking);
+        GameObject prefab = Turret("TrackingGun");
         GunReloadingWatcher watcher = prefab.AddComponent<GunReloadingWatcher>();
         watcher.gun = AddGun(prefab, ShotPrefab("GunBullet", 0.2f, 1, null));
         watcher.muzzleFlash = Make("MuzzleFlash", 1, 0, prefab.transform);
@@ -290,7 +289,7 @@ public static class MainScene
         rocketExplosion.objectsToHit = new string[] { "Alien" };
         rocketExplosion.damageInflicted = 1;
 
-        GameObject prefab = Turret("RocketGun", out AngleTracking angleTracking);
+        GameObject prefab = Turret("RocketGun");
         TrackingGun gun = AddGun(prefab, ShotPrefab("Rocket", 0.3f, 1, explosion));
         gun.speed = 8;
         gun.shotDelay = 1.5f;
@@ -299,7 +298,7 @@ public static class MainScene
 
     static GameObject LaserPrefab()
     {
-        GameObject prefab = Turret("Laser", out AngleTracking angleTracking);
+        GameObject prefab = Turret("Laser");
         Laser laser = prefab.AddComponent<Laser>();
 
         GameObject beamObject = Make("LaserBeam", 6, 0, prefab.transform);
@@ -335,7 +334,7 @@ public static class MainScene
         rocket.AddComponent<AngleTracking>().updateAngleDelay = 0.1f;
         Circle<Swarm>(rocket, 0.3f);
 
-        GameObject prefab = Turret("SwarmLauncher", out AngleTracking angleTracking);
+        GameObject prefab = Turret("SwarmLauncher");
         prefab.AddComponent<SwarmLauncher>().rocket = body;
         PlayFire playFire = prefab.AddComponent<PlayFire>();
         playFire.clip = (AudioClip)Resources.Load("Audio/fire");

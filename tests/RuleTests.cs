@@ -310,19 +310,22 @@ public class RuleTests : GameTest
     {
         Start();
         AdScript adScript = Find("Base").GetComponent<AdScript>();
-        GameConstants.shouldShowAdd = true;
-        adScript.MaybeShowAd();
-        adScript.MaybeShowAd();
+        void RoundEnds(int score)
+        {
+            Score.score = score;
+            Score.CheckForAchievements();
+            adScript.MaybeShowAd();
+        }
+        RoundEnds(101);
+        RoundEnds(101);
         Assert.Equal(2, PlayerPrefs.GetInt(GameConstants.roundsSinceAds));
         Assert.DoesNotContain("ad shown", Screen);
 
-        GameConstants.shouldShowAdd = false;
-        adScript.MaybeShowAd();
+        RoundEnds(100);
         Assert.DoesNotContain("ad shown", Screen);
         Assert.Equal(3, PlayerPrefs.GetInt(GameConstants.roundsSinceAds));
 
-        GameConstants.shouldShowAdd = true;
-        adScript.MaybeShowAd();
+        RoundEnds(101);
         Assert.Contains("ad shown: " + GameConstants.adMobId, Screen);
         Assert.Equal(0, PlayerPrefs.GetInt(GameConstants.roundsSinceAds));
     }
