@@ -16,7 +16,7 @@ namespace Ads
         public void Show()
         {
             if (loaded)
-                Engine.Out.WriteLine("ad shown: " + adUnitId);
+                Engine.Print("ad shown: " + adUnitId);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace GooglePlayGames
             callback(completed.Select(id => (IAchievement)new Achievement(id)).ToArray());
 
         public void ShowLeaderboardUI(string leaderboardId) =>
-            Engine.Out.WriteLine("leaderboard " + leaderboardId + ": " + (bestScores.TryGetValue(leaderboardId, out long best) ? best.ToString() : "no scores"));
+            Engine.Print("leaderboard " + leaderboardId + ": " + (bestScores.TryGetValue(leaderboardId, out long best) ? best.ToString() : "no scores"));
 
         private class Achievement : IAchievement
         {
