@@ -193,8 +193,6 @@ namespace UnityEngine
         internal static void Schedule(MonoBehaviour owner, string method, IEnumerator routine, float due) =>
             timers.Add(new Timer { owner = owner, method = method, routine = routine, due = due });
 
-        internal static void StartCoroutine(MonoBehaviour owner, string method) => Send(owner, method);
-
         private static void RunTimers()
         {
             foreach (Timer timer in timers.Where(t => t.due <= Time.time).OrderBy(t => t.due).ToList())
@@ -279,15 +277,11 @@ namespace UnityEngine
             GameObject go = new GameObject(source.name) { tag = source.tag, activeSelf = source.activeSelf };
             map[source] = go;
             map[source.transform] = go.transform;
+            if (parent != null)
+                go.transform.parent = parent;
             go.transform.localPosition = source.transform.localPosition;
             go.transform.localAngle = source.transform.localAngle;
             go.transform.localScale = source.transform.localScale;
-            if (parent != null)
-            {
-                go.transform.parent = parent;
-                go.transform.localPosition = source.transform.localPosition;
-                go.transform.localAngle = source.transform.localAngle;
-            }
             foreach (Component component in source.components.Skip(1))
             {
                 Component added = (Component)Activator.CreateInstance(component.GetType());

@@ -123,7 +123,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => Engine.Schedule(this, methodName, null, Time.time + time);
 
-        public void StartCoroutine(string methodName) => Engine.StartCoroutine(this, methodName);
+        public void StartCoroutine(string methodName) => Engine.Send(this, methodName);
     }
 
     /// <summary>Position and rotation in world space; rotation is about z only. Children keep their

@@ -117,7 +117,7 @@ namespace UnityEngine
                 return Overlap(b, a.transform.position, circle.radius);
             if (b is CircleCollider2D other)
                 return Overlap(a, b.transform.position, other.radius);
-            return Separated((BoxCollider2D)a, (BoxCollider2D)b) == false && Separated((BoxCollider2D)b, (BoxCollider2D)a) == false;
+            return !Separated((BoxCollider2D)a, (BoxCollider2D)b) && !Separated((BoxCollider2D)b, (BoxCollider2D)a);
         }
 
         /// <summary>Whether b's corners all lie beyond one side of a.</summary>
