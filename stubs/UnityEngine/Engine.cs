@@ -86,6 +86,7 @@ namespace UnityEngine
             }
             foreach (GameObject go in objects.ToList())
                 Awake(go);
+            StartNew();
         }
 
         /// <summary>A tap at a world point, seen by the next frame.</summary>
@@ -96,14 +97,7 @@ namespace UnityEngine
             inFrame = true;
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
-            foreach (MonoBehaviour behaviour in Behaviours())
-            {
-                if (!behaviour.started && behaviour.enabled && behaviour.gameObject.activeInHierarchy && !behaviour.destroyed)
-                {
-                    behaviour.started = true;
-                    Send(behaviour, "Start");
-                }
-            }
+            StartNew();
             if (Time.timeScale > 0)
             {
                 foreach (MonoBehaviour behaviour in Running())
@@ -125,6 +119,19 @@ namespace UnityEngine
                 string name = sceneToLoad;
                 sceneToLoad = null;
                 Load(name);
+            }
+        }
+
+        /// <summary>Start for each active, enabled behaviour that has not had it yet.</summary>
+        private static void StartNew()
+        {
+            foreach (MonoBehaviour behaviour in Behaviours())
+            {
+                if (!behaviour.started && behaviour.enabled && behaviour.gameObject.activeInHierarchy && !behaviour.destroyed)
+                {
+                    behaviour.started = true;
+                    Send(behaviour, "Start");
+                }
             }
         }
 
