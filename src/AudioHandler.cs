@@ -60,14 +60,16 @@ public class AudioHandler : MonoBehaviour
             overheatSource.clip = overHeatingClip;
 
             overheatShootSource = gameObject.AddComponent<AudioSource>();
-            audioSources[1] = overheatSource;
+            audioSources[1] = overheatShootSource;
             overHeatingShootClip = (AudioClip)Resources.Load("Audio/overheatShot");
             overheatShootSource.clip = overHeatingShootClip;
 
             cannonSource = gameObject.AddComponent<AudioSource>();
-            audioSources[3] = overheatSource;
+            audioSources[3] = cannonSource;
             cannonClip = (AudioClip)Resources.Load("Audio/cannon");
             cannonSource.clip = cannonClip;
+            // GetNewAudioSource fills the slots after these, so they stay stored.
+            totalAudioSources = 4;
 
             laserEntire = (AudioClip)Resources.Load("Audio/laserEntire");
 
@@ -87,8 +89,8 @@ public class AudioHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call adds a component and fills the next slot of audioSources from index 0, so it
-    /// shares slots with the ones set in initialize.
+    /// Each call adds a component and fills the next slot of audioSources after the ones set in
+    /// initialize.
     /// </summary>
     public AudioSource GetNewAudioSource()
     {

@@ -38,8 +38,8 @@ public class Cannon : Gun
                             return;
                         }
 
-                        //finds the angle between the mouse and the gun
-                        Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                        //finds the angle between the touch and the gun
+                        Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
                         float yDif = mousePosition.y - transform.position.y;
                         float xDif = mousePosition.x - transform.position.x;
 

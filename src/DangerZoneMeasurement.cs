@@ -141,7 +141,7 @@ public class DangerZoneMeasurement : MonoBehaviour
         {
             addThis += (middleValue + stopValueExtra * ((position - middleStop.position.x) / (stop.position.x - middleStop.position.x)));
         }
-        else if(position > stop.position.x)
+        else if(position >= stop.position.x)
         {
             addThis += (middleValue + stopValueExtra);
         }

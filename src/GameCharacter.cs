@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Health at or below zero awards points and destroys the object once; there is no flag against
-/// being hit again in the same frame.
+/// Health at or below zero awards points and destroys the object once; the dead flag keeps a second
+/// hit in the same frame from killing it again.
 /// </summary>
 public class GameCharacter : MonoBehaviour
 {
@@ -11,6 +11,7 @@ public class GameCharacter : MonoBehaviour
     public float health;
     public AudioSource audioSource;
     public int pointsForKilling = 1; //default to one
+    private bool dead;
 
     // Use this for initialization
     public void Start()
@@ -23,8 +24,9 @@ public class GameCharacter : MonoBehaviour
     {
         health -= damage;
 
-        if (health <= 0)
+        if (health <= 0 && !dead)
         {
+            dead = true;
             Score.IncreaseScore(pointsForKilling);
             Die();
         }

@@ -129,12 +129,12 @@ public class Gun : MonoBehaviour {
 		case(AimingType.Analog):
 			float horizontal = Input.GetAxis("AnalogRightX");
 			float vertical = Input.GetAxis("AnalogRightY");
-			// With both axes negated, Atan2(-h,-v) is Atan2(x,y) of the raw stick, measured
-			// differently from the Mouse case.
+			// With both axes negated, Atan2(-v,-h) is Atan2(y,x) of the raw stick, measured
+			// as in the Mouse case.
 			horizontal *= -1;
 			vertical *= -1;
 			
-			angle = Mathf.Atan2(0-horizontal,0-vertical) * 180 /Mathf.PI;
+			angle = Mathf.Atan2(0-vertical,0-horizontal) * 180 /Mathf.PI;
 			break;
 		case(AimingType.Mouse):
 			Vector3 mousePosition = Input.mousePosition;

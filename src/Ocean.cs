@@ -31,8 +31,8 @@ public class Ocean : MonoBehaviour {
 		bool leftSection = false;
 		for(int i = 0; i < waveSections.Length; i++){
 			float localRaiseAmount =  raiseAmount;
-			if(i > 0){
-				localRaiseAmount = raiseAmount / (i/2f);
+			if(i > 1){
+				localRaiseAmount = raiseAmount / (i/2);
 			}
 			if(grow){
 				if(i % 2 == 0){
