@@ -89,7 +89,7 @@ public class DynamicSpawner : MonoBehaviour
             spawnRateIncrease = 0;
         }
 
-        float amountToSpawnFloat = (float)amountToSpawn;
+        float amountToSpawnFloat = amountToSpawn;
 
         // Resetting amountToSpawn does not change amountToSpawnFloat, but a negative value skips
         // the loop anyway.
@@ -135,7 +135,7 @@ public class DynamicSpawner : MonoBehaviour
 
         Vector3 spawnPosition = new Vector3(spawnPointX, spawnPointY, UnityEngine.Random.Range(0, 100));
         //adds it aligned with the random spawnpoint
-        Rigidbody2D enemyRigidbody = (Rigidbody2D)Instantiate(nonDynamicSpawner.alien, spawnPosition, Quaternion.identity);
+        Rigidbody2D enemyRigidbody = Instantiate(nonDynamicSpawner.alien, spawnPosition, Quaternion.identity);
 
 
         //randomizes the speed

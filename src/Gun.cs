@@ -167,7 +167,7 @@ public class Gun : MonoBehaviour {
 			// Spawn offset, e.g. distance 5 at 90 degrees puts the bullet 5 units above the gun.
 			float bulletPosX = distanceFromCenter * Mathf.Cos(angle * Mathf.Deg2Rad);
 			float bulletPosY = distanceFromCenter * Mathf.Sin(angle * Mathf.Deg2Rad);
-			Rigidbody2D hi = Instantiate(bullet, new Vector3(transform.position.x + bulletPosX, transform.position.y + bulletPosY, transform.position.z), Quaternion.Euler(new Vector3(0, 0, angle))) as Rigidbody2D;
+			Rigidbody2D hi = Instantiate(bullet, new Vector3(transform.position.x + bulletPosX, transform.position.y + bulletPosY, transform.position.z), Quaternion.Euler(new Vector3(0, 0, angle)));
 			hi.velocity = new Vector2(horizontal, vertical);
 			// The bullet prefab must carry a Weapon component, or this throws.
 			hi.GetComponent<Weapon>().parentGun = this;

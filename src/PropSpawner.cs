@@ -31,7 +31,7 @@ public class PropSpawner : MonoBehaviour {
 			// z of 10 puts props at a fixed depth.
 			Vector3 spawnPos = new Vector3(posX, posY, 10);
 			Rigidbody2D propToSpawn = props[Random.Range (0, props.Length)];
-			Rigidbody2D propInstance = Instantiate(propToSpawn, spawnPos,Quaternion.identity) as Rigidbody2D;
+			Rigidbody2D propInstance = Instantiate(propToSpawn, spawnPos,Quaternion.identity);
 			float speed = Random.Range(minSpeed, maxSpeed);
 			
 			propInstance.velocity = new Vector2(speed, 0);

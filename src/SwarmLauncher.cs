@@ -22,7 +22,7 @@ public class SwarmLauncher : MonoBehaviour {
 	/// With 10 shots, 0.3 and 3, a burst spans 2.7 seconds.
 	/// </summary>
 	void Shoot() {
-		Rigidbody2D rPrefab = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0,0,0))) as Rigidbody2D;
+		Rigidbody2D rPrefab = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0,0,0)));
 		// Rockets start at rest.
 		rPrefab.velocity = new Vector2(0, 0);
 		clipSize--;
