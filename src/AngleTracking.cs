@@ -137,9 +137,9 @@ public class AngleTracking : MonoBehaviour
             FindClosestGameObjectToTrack();
         } else
         {
-            Vector2 diff = objectTracking.transform.position;
+            Vector2 targetPosition = objectTracking.transform.position;
             // Atan2 returns degrees in (-180, 180], and only the x and y of the target are used.
-            SetAngle(Mathf.Atan2(diff.y - transform.position.y, diff.x - transform.position.x) * 180 / Mathf.PI);
+            SetAngle(Mathf.Atan2(targetPosition.y - transform.position.y, targetPosition.x - transform.position.x) * 180 / Mathf.PI);
         }
     }
 

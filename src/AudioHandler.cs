@@ -228,8 +228,6 @@ public class AudioHandler : MonoBehaviour
     }
     public void unpauseAll()
     {
-        AudioSource[] objects = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-
         if (pausedSources != null)
         {
             foreach (AudioSource audioS in pausedSources)

@@ -19,7 +19,7 @@ public class Bullet : Weapon
         if (explosion != null)
         {
             Quaternion explosionQuat = Quaternion.Euler(0, 0, Random.Range(0f, 360f));
-            GameObject exploded = Instantiate(explosion, transform.position, explosionQuat);
+            Instantiate(explosion, transform.position, explosionQuat);
         }
     }
 

@@ -39,9 +39,9 @@ public class Cannon : Gun
                         }
 
                         //finds the angle between the touch and the gun
-                        Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
-                        float yDif = mousePosition.y - transform.position.y;
-                        float xDif = mousePosition.x - transform.position.x;
+                        Vector3 touchPosition = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
+                        float yDif = touchPosition.y - transform.position.y;
+                        float xDif = touchPosition.x - transform.position.x;
 
                         SetAngle(Mathf.Atan2(yDif, xDif) * 180 / Mathf.PI);
 
@@ -108,10 +108,9 @@ public class Cannon : Gun
             Rigidbody2D ballClone = Instantiate(bullet, new Vector3(transform.position.x + xDiff, transform.position.y + yDiff, transform.position.z), Quaternion.Euler(new Vector3(0, 0, 0)));
             ballClone.velocity = new Vector2(vx, vy);
 
-            GameObject smokeClone = Instantiate(smokeParticle, new Vector3(transform.position.x + xDiff, transform.position.y + yDiff, transform.position.z), Quaternion.Euler(new Vector3(0, 0, 0)));
+            Instantiate(smokeParticle, new Vector3(transform.position.x + xDiff, transform.position.y + yDiff, transform.position.z), Quaternion.Euler(new Vector3(0, 0, 0)));
 
-            Bullet bul = ballClone.GetComponent<Bullet>();
-            bul.parentGun = this;
+            ballClone.GetComponent<Bullet>().parentGun = this;
 
             clipSize--;
 

@@ -157,20 +157,17 @@ public class Gun : MonoBehaviour {
 		// A shot is fired only while shooting is true, but rescheduling below still happens when
 		// it is false.
 		if(!reloading && shooting){
-			int playerScore = 0;
-			int horizontal = playerScore;
-			int vertical = playerScore;
 			// Velocity parts are rounded to whole units, e.g. speed 10 at 30 degrees gives (9, 5).
-			vertical = horizontal + (int)Mathf.Round(speed * Mathf.Sin(DegreeToRadian(angle)));
-			horizontal = playerScore + (int)Mathf.Round(speed * Mathf.Cos(DegreeToRadian(angle)));
+			int vertical = (int)Mathf.Round(speed * Mathf.Sin(DegreeToRadian(angle)));
+			int horizontal = (int)Mathf.Round(speed * Mathf.Cos(DegreeToRadian(angle)));
 			
 			// Spawn offset, e.g. distance 5 at 90 degrees puts the bullet 5 units above the gun.
 			float bulletPosX = distanceFromCenter * Mathf.Cos(angle * Mathf.Deg2Rad);
 			float bulletPosY = distanceFromCenter * Mathf.Sin(angle * Mathf.Deg2Rad);
-			Rigidbody2D hi = Instantiate(bullet, new Vector3(transform.position.x + bulletPosX, transform.position.y + bulletPosY, transform.position.z), Quaternion.Euler(new Vector3(0, 0, angle)));
-			hi.velocity = new Vector2(horizontal, vertical);
+			Rigidbody2D bulletClone = Instantiate(bullet, new Vector3(transform.position.x + bulletPosX, transform.position.y + bulletPosY, transform.position.z), Quaternion.Euler(new Vector3(0, 0, angle)));
+			bulletClone.velocity = new Vector2(horizontal, vertical);
 			// The bullet prefab must carry a Weapon component, or this throws.
-			hi.GetComponent<Weapon>().parentGun = this;
+			bulletClone.GetComponent<Weapon>().parentGun = this;
 			if(audioSource != null){
 				if(randomPitch != 0){
 					audioSource.pitch = Random.Range(clipPitch-randomPitch, clipPitch+randomPitch);

@@ -62,9 +62,6 @@ public class OverHeating : MonoBehaviour {
 
 	public void HandleVisuals(float scale){
 
-		Color currentColor = overHeatingBar.color;
-
-
 		float overheatingScale = Mathf.Lerp(0, 1, 1 * scale);
 		overheatingOverlay.color = new Color (overheatingOverlay.color.r, overheatingOverlay.color.g, overheatingOverlay.color.b, overheatingScale);
 		overHeatingBar.color = Color.Lerp(Color.red, Color.red, 1 * scale);

@@ -25,13 +25,10 @@ public class Swarm : MonoBehaviour {
 			
 			// Angle in degrees from this object toward the target, in the range -180 to 180.
 			SetAngle(Mathf.Atan2(newTarget.y-barrelPosition.y, newTarget.x-barrelPosition.x)*180/Mathf.PI);
-			int offset = 0;
-			int magY = 0;
-			int magX = 0;
 			// Velocity components are rounded to whole units. With speed 10 at 45 degrees, both
 			// become 7, which gives an actual speed of about 9.9.
-			magY = offset + (int) Mathf.Round(speed * Mathf.Sin(DegreeToRadian(angle)));
-			magX = offset + (int) Mathf.Round(speed * Mathf.Cos(DegreeToRadian(angle)));
+			int magY = (int) Mathf.Round(speed * Mathf.Sin(DegreeToRadian(angle)));
+			int magX = (int) Mathf.Round(speed * Mathf.Cos(DegreeToRadian(angle)));
 			
 			GetComponent<Rigidbody2D>().velocity = new Vector2(magX, magY);
 		}

@@ -22,9 +22,9 @@ public class SwarmLauncher : MonoBehaviour {
 	/// With 10 shots, 0.3 and 3, a burst spans 2.7 seconds.
 	/// </summary>
 	void Shoot() {
-		Rigidbody2D rPrefab = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0,0,0)));
+		Rigidbody2D rocketClone = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0,0,0)));
 		// Rockets start at rest.
-		rPrefab.velocity = new Vector2(0, 0);
+		rocketClone.velocity = new Vector2(0, 0);
 		clipSize--;
 		if (clipSize == 0){
 			clipSize = initialClipSize;
@@ -44,11 +44,8 @@ public class SwarmLauncher : MonoBehaviour {
 		if (angle > 360)
 			angle = 0;
 						
-		int offset = 0;
-		int magY = 0;
-		int magX = 0;
-		magY = offset + (int) Mathf.Round(speed * Mathf.Sin(DegreeToRadian(angle)));
-		magX = offset + (int) Mathf.Round(speed * Mathf.Cos(DegreeToRadian(angle)));
+		int magY = (int) Mathf.Round(speed * Mathf.Sin(DegreeToRadian(angle)));
+		int magX = (int) Mathf.Round(speed * Mathf.Cos(DegreeToRadian(angle)));
 	}
 	
 	// convert degree measurement of angle to radians
