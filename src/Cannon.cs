@@ -105,10 +105,10 @@ public class Cannon : Gun
             // start at the barrel tip and not the pivot.
             float xDiff = distanceFromCenter * Mathf.Cos(angle * Mathf.Deg2Rad);
             float yDiff = distanceFromCenter * Mathf.Sin(angle * Mathf.Deg2Rad);
-            Rigidbody2D ballClone = Instantiate(bullet, new Vector3(transform.position.x + xDiff, transform.position.y + yDiff, transform.position.z), Quaternion.Euler(new Vector3(0, 0, 0)));
+            Rigidbody2D ballClone = Instantiate(bullet, new Vector3(transform.position.x + xDiff, transform.position.y + yDiff, transform.position.z), Quaternion.identity);
             ballClone.velocity = new Vector2(vx, vy);
 
-            Instantiate(smokeParticle, new Vector3(transform.position.x + xDiff, transform.position.y + yDiff, transform.position.z), Quaternion.Euler(new Vector3(0, 0, 0)));
+            Instantiate(smokeParticle, new Vector3(transform.position.x + xDiff, transform.position.y + yDiff, transform.position.z), Quaternion.identity);
 
             ballClone.GetComponent<Bullet>().parentGun = this;
 

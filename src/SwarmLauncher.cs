@@ -22,9 +22,9 @@ public class SwarmLauncher : MonoBehaviour {
 	/// With 10 shots, 0.3 and 3, a burst spans 2.7 seconds.
 	/// </summary>
 	void Shoot() {
-		Rigidbody2D rocketClone = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0,0,0)));
+		Rigidbody2D rocketClone = Instantiate(rocket, transform.position, Quaternion.identity);
 		// Rockets start at rest.
-		rocketClone.velocity = new Vector2(0, 0);
+		rocketClone.velocity = Vector2.zero;
 		clipSize--;
 		if (clipSize == 0){
 			clipSize = initialClipSize;
