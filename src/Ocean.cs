@@ -28,7 +28,6 @@ public class Ocean : MonoBehaviour {
 	
 	public float growTime = 2.0f;
 	void GrowAndShrinkRaiseAndLower(){
-		bool leftSection = false;
 		for(int i = 0; i < waveSections.Length; i++){
 			float localRaiseAmount =  raiseAmount;
 			if(i > 1){
